@@ -153,6 +153,8 @@ public class DanceFloorMainCamera : SceneCameraBase {
 			state ++;
 		}
 
+		floorMat.SetInt("_State", state);
+
 		if(state == 9) {
 			upos = new Vector4(upos.x - 0.025f * Time.deltaTime, upos.y, upos.z, 0f);
 			floorMat.SetVector("_UPos", upos);
