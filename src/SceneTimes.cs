@@ -8,7 +8,7 @@ public class SceneTimes : MonoBehaviour {
 
 
 	/// <summary>
-	/// Summed, these give a total show length of about 262 seconds.
+	/// Summed, these give a total show length of 246 seconds.
 	/// </summary>
 	public const float IntroScene = 13.5f;
 	public const float FirstScene = 17.0f;

@@ -45,8 +45,8 @@ public class SecondMainCamera : SceneCameraBase {
 			state ++;
 		}
 
-		// Same threshold as state 0, so the code object is enabled on the frame right after the
-		// quad is hidden.
+		// Same threshold as state 0, so the code object is enabled on the same frame the quad is
+		// hidden.
 		if(timer > 3.5 && state == 1) {
 			// start fading
 			code.SetActive(true);

@@ -98,7 +98,7 @@ public class TravellerMainCamera : SceneCameraBase {
 		}
 
 		if(state == 4) {
-			// Three seconds at 1 unit/s shrink usize from 1.5 to about 0.5 before _RenU is set.
+			// Three seconds at 1 unit/s shrink usize from 1.5 to about -1.5 before _RenU is set.
 			usize -= 1.0f * Time.deltaTime;
 			travellerMat.SetFloat("_USize", usize);
 		}
