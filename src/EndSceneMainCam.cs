@@ -29,7 +29,7 @@ public class EndSceneMainCam : SceneCameraBase {
 			Debug.Log("Step" + step);
 		}
 
-		textMat.SetFloat("_Amount", Mathf.Sin(timer * Mathf.PI * 1f) * step);
+		textMat.SetFloat("_Amount", Mathf.Sin(timer * Mathf.PI) * step);
 
 
 		if(timer > 3f) {

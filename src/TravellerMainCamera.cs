@@ -37,7 +37,7 @@ public class TravellerMainCamera : SceneCameraBase {
 		bgr.transform.position = new Vector3(0f, 100f, 0f);
 		travellingText.SetActive(false);
 
-		travellerMat.SetFloat("_StarSpeed", 0.05f);
+		travellerMat.SetFloat("_StarSpeed", speed);
 		travellerMat.SetFloat("_ST", 18f);
 		travellerMat.SetVector("_SPos", spos);
 		travellerMat.SetVector("_UPos", upos);
